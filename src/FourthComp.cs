@@ -1,0 +1,65 @@
+using UnityEngine;
+
+public class FourthComp : MonoBehaviour
+{
+	public GameObject dirtSize;
+	private bool oneone;
+
+	public GameObject handDirt;
+
+	void Start ()
+	{
+		oneone = true;
+
+		PlayerPrefs.SetInt ("HandInMud", 0);
+	}
+
+	void Update ()
+	{
+
+		// oneone makes the dirt grow to scale 4 and show only once, the first frame pickDirt reads
+		// 1.
+		if (oneone && PlayerPrefs.GetInt ("pickDirt") == 1) 
+		{
+			Vector3 size = dirtSize.transform.localScale;
+
+			size.x = 4;
+			size.y = 4;
+			size.z = 4;
+			dirtSize.transform.localScale = size;
+
+			handDirt.SetActive (true);
+
+			oneone = false;
+		}
+	
+	}
+
+
+
+
+
+	/// <summary>
+	/// Stay rewrites the flag every physics step while the hand is inside; Exit clears it.
+	/// </summary>
+	void OnTriggerStay (Collider other)
+	{
+		if (other.gameObject.tag == "ExcavatorHand") 
+		{
+			PlayerPrefs.SetInt ("HandInMud", 1);
+			Debug.Log ("HandInMud");
+		}
+	}
+
+	void OnTriggerExit (Collider other)
+	{
+		if (other.gameObject.tag == "ExcavatorHand") 
+		{
+			PlayerPrefs.SetInt ("HandInMud", 0);
+
+		}
+	}
+
+
+
+}

@@ -1,0 +1,18 @@
+using UnityEngine;
+
+/// <summary>
+/// Carries no behaviour; both Unity callbacks are empty.
+/// </summary>
+public class stonedet: MonoBehaviour {
+	void Start ()
+	{
+		
+	}
+	
+
+	void Update ()
+	{
+		
+	}
+	
+}
