@@ -386,9 +386,9 @@ public class ExcavatorPower : MonoBehaviour {
 			{
 				if(Bodyleft.HitTest(Input.GetTouch(i).position))
 				{
-					// Bodyleft and Bodyright feed the same steering value as the right and left
+					// Bodyleft and Bodyright feed the same steering value as the left and right
 					// buttons.
-					steerInput=Mathf.Lerp(steerInput,1,Time.deltaTime*80);
+					steerInput=Mathf.Lerp(steerInput,-1,Time.deltaTime*80);
 				}
 			}
 			//for Bodyright
@@ -396,7 +396,7 @@ public class ExcavatorPower : MonoBehaviour {
 			{
 				if(Bodyright.HitTest(Input.GetTouch(i).position))
 				{
-					steerInput=Mathf.Lerp(steerInput,-1,Time.deltaTime*80);;
+					steerInput=Mathf.Lerp(steerInput,1,Time.deltaTime*80);;
 				}
 			}
 		}

@@ -17,9 +17,9 @@ public class FourthComp : MonoBehaviour
 	void Update ()
 	{
 
-		// oneone makes the dirt grow to scale 4 and show only once, the first frame pickDirt reads
+		// oneone makes the dirt grow to scale 4 and show only once, the first frame PickDirt reads
 		// 1.
-		if (oneone && PlayerPrefs.GetInt ("pickDirt") == 1) 
+		if (oneone && PlayerPrefs.GetInt ("PickDirt") == 1) 
 		{
 			Vector3 size = dirtSize.transform.localScale;
 

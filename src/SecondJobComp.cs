@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Job-completed overlay: each TruckDirt entering the trigger adds one, and the panel shows once
-/// completion reaches 2.
+/// Job-completed overlay: the first TruckDirt entering the trigger adds one, and the panel shows
+/// once completion reaches 2.
 /// </summary>
 public class SecondJobComp : MonoBehaviour 
 {
@@ -32,8 +32,8 @@ public class SecondJobComp : MonoBehaviour
 	{
 		// Font scales with the screen, e.g. 1280+720 gives 40.
 		welcomeInstructions.fontSize = Mathf.RoundToInt((Screen.width+Screen.height)*0.02f);
-		// Only exactly 2 sets jobCom; a third entry passes it by, but jobCom, once set, stays set
-		// until the button clears it.
+		// Only the first entry counts, so completion stays at 2; jobCom, once set, stays set until
+		// the button clears it.
 		if (completion == 2) 
 		{
 
@@ -44,7 +44,7 @@ public class SecondJobComp : MonoBehaviour
 	}
 	void OnTriggerEnter(Collider other)
 	{
-		if(other.gameObject.tag == "TruckDirt" )
+		if(other.gameObject.tag == "TruckDirt" && first)
 			
 		{
 			first = false;

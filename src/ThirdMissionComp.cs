@@ -15,7 +15,7 @@ public class ThirdMissionComp : MonoBehaviour
 		// Both keys reset here so state from an earlier run cannot carry over.
 		oneone = true;
 		PlayerPrefs.SetInt ("HandInMud", 0);
-		PlayerPrefs.SetInt ("pickDirt",0);
+		PlayerPrefs.SetInt ("PickDirt",0);
 	}
 	
 	// Update is called once per frame
@@ -23,7 +23,7 @@ public class ThirdMissionComp : MonoBehaviour
 	{
 		// oneone makes the resize and hand-dirt activation happen only once per scene.
 		if (oneone) {
-			if (PlayerPrefs.GetInt ("pickDirt") == 1) {
+			if (PlayerPrefs.GetInt ("PickDirt") == 1) {
 				Vector3 dirt = dirtSize.transform.localScale;
 				dirt.x = 15;
 				dirt.y = 15;
