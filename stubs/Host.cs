@@ -105,9 +105,13 @@ namespace UnityEngine
 			Screenshots.Clear ();
 		}
 
+		/// <summary>
+		/// Each step takes its own list; the callers check activeSelf at each call, since a script
+		/// may deactivate an object during a step.
+		/// </summary>
 		static List<MonoBehaviour> Behaviours ()
 		{
-			return objects.Where (o => o.activeSelf).SelectMany (o => o.components.OfType<MonoBehaviour> ()).ToList ();
+			return objects.SelectMany (o => o.components.OfType<MonoBehaviour> ()).ToList ();
 		}
 
 		internal static void Call (MonoBehaviour behaviour, string methodName, object value)
