@@ -119,9 +119,8 @@ public class ExcavatorPower : MonoBehaviour {
 
 	void KeyBoardTorqueControl()
 	{
-		// Torque is applied only while speed is above zero and at most topSpeed; at exactly zero
-		// speed the wheels get no motor torque.
-		if(currentSpeed>0 && currentSpeed <=topSpeed)
+		// Torque is applied only while speed is at most topSpeed, from standstill too.
+		if(currentSpeed>=0 && currentSpeed <=topSpeed)
 		{
 			RR.motorTorque=Input.GetAxis("Vertical")*maxTorque;
 			RL.motorTorque=Input.GetAxis("Vertical")*maxTorque;
@@ -172,6 +171,7 @@ public class ExcavatorPower : MonoBehaviour {
 		// Steering decays toward zero every frame, so it returns to centre a short while after the
 		// buttons are released.
 		steerInput=Mathf.Lerp(steerInput,0,Time.deltaTime*6);
+		bool pedalHeld=false;
 		for(int i=0; i<Input.touchCount; i++)
 		{
 			//for motor
@@ -179,6 +179,7 @@ public class ExcavatorPower : MonoBehaviour {
 			{
 				if(Race.HitTest(Input.GetTouch(i).position))
 				{
+					pedalHeld=true;
 					// With a factor of 80, any frame longer than 1/80 s makes the lerp reach the
 					// target at once, e.g. 0.02 s gives t = 1.6, clamped to 1.
 					motorInput=Mathf.Lerp(motorInput,1,Time.deltaTime*80);
@@ -188,8 +189,8 @@ public class ExcavatorPower : MonoBehaviour {
 			{
 				if(Race.HitTest(Input.GetTouch(i).position))
 				{
-					// Lifting a finger only resets the input when the release lands on the same
-					// button.
+					// Lifting a finger on the button, or having no finger on either pedal,
+					// resets the input.
 					motorInput=0;
 				}
 			}
@@ -198,6 +199,7 @@ public class ExcavatorPower : MonoBehaviour {
 			{
 				if(brake.HitTest(Input.GetTouch(i).position))
 				{
+					pedalHeld=true;
 					motorInput=Mathf.Lerp(motorInput,-1,Time.deltaTime*80);
 				}
 			}
@@ -229,8 +231,9 @@ public class ExcavatorPower : MonoBehaviour {
 			{
 				if(shovelUp.HitTest(Input.GetTouch(i).position))
 				{
-					// Play restarts the clip on every frame the button is held.
-					hydraulicSound.Play();
+					// The clip starts only when it is not already playing, so holding the button
+					// does not restart it every frame.
+					if(!hydraulicSound.isPlaying) hydraulicSound.Play();
 					handJoint.angularXMotion=ConfigurableJointMotion.Limited;
 					Vector3 Data=handJoint.targetAngularVelocity;
 					// The lerp starts from 0 instead of the current value, so the speed depends on
@@ -254,7 +257,7 @@ public class ExcavatorPower : MonoBehaviour {
 			{
 				if(shovekDown.HitTest(Input.GetTouch(i).position))
 				{
-					hydraulicSound.Play();
+					if(!hydraulicSound.isPlaying) hydraulicSound.Play();
 					Debug.Log("Robin");
 					handJoint.angularXMotion=ConfigurableJointMotion.Limited;
 					Vector3 Data=handJoint.targetAngularVelocity;
@@ -288,7 +291,7 @@ public class ExcavatorPower : MonoBehaviour {
 			{
 				if(Arm2Up.HitTest(Input.GetTouch(i).position))
 				{
-					hydraulicSound.Play();
+					if(!hydraulicSound.isPlaying) hydraulicSound.Play();
 					// The arm2 body must be non-kinematic so the joint drive can move it.
 					arm2.isKinematic=false;
 					JointDrive drive=arm2Joint.angularXDrive;
@@ -318,7 +321,7 @@ public class ExcavatorPower : MonoBehaviour {
 			{
 				if(Arm2Down.HitTest(Input.GetTouch(i).position))
 				{
-					hydraulicSound.Play();
+					if(!hydraulicSound.isPlaying) hydraulicSound.Play();
 					arm2.isKinematic=false;
 					JointDrive drive=arm2Joint.angularXDrive;
 					drive.mode=JointDriveMode.Velocity;
@@ -343,7 +346,7 @@ public class ExcavatorPower : MonoBehaviour {
 			{
 				if(ArmUp.HitTest(Input.GetTouch(i).position))
 				{
-					hydraulicSound.Play();
+					if(!hydraulicSound.isPlaying) hydraulicSound.Play();
 					armJoint.angularXMotion=ConfigurableJointMotion.Limited;
 					Vector3 Data=armJoint.targetAngularVelocity;
 					Data.x=0.2f*Mathf.Lerp(0,-1,Time.deltaTime*50);
@@ -364,7 +367,7 @@ public class ExcavatorPower : MonoBehaviour {
 			{
 				if(ArmDown.HitTest(Input.GetTouch(i).position))
 				{
-					hydraulicSound.Play();
+					if(!hydraulicSound.isPlaying) hydraulicSound.Play();
 					armJoint.angularXMotion=ConfigurableJointMotion.Limited;
 					Vector3 Data=armJoint.targetAngularVelocity;
 					// Arm down is half as fast as arm up, 0.1 against 0.2.
@@ -400,9 +403,11 @@ public class ExcavatorPower : MonoBehaviour {
 				}
 			}
 		}
+		if(!pedalHeld)
+		{motorInput=0;}
 		// The same speed limits as on the keyboard path apply, using motorInput in place of the
 		// vertical axis.
-		if(currentSpeed>0 && currentSpeed <=topSpeed)
+		if(currentSpeed>=0 && currentSpeed <=topSpeed)
 		{
 			RR.motorTorque=motorInput * maxTorque;
 			RL.motorTorque=motorInput * maxTorque;

@@ -426,6 +426,7 @@ public class GamePlayGUI : MonoBehaviour {
 						CraneHydraulics.SetActive(true);
 						CaterHydraulics.SetActive(false);
 						TruckHydraulics.SetActive(false);
+						Truck.GetComponent<BoxCollider>().enabled = true;
 						CraneB.SetActive(false);
 					
 					}else{
@@ -444,6 +445,7 @@ public class GamePlayGUI : MonoBehaviour {
 						CaterHydraulics.SetActive(true);
 						CraneHydraulics.SetActive(false);
 						TruckHydraulics.SetActive(false);
+						Truck.GetComponent<BoxCollider>().enabled = true;
 						CaterB.SetActive(false);
 						 
 					}else{
@@ -454,7 +456,7 @@ public class GamePlayGUI : MonoBehaviour {
 				if(vehicalChangeOBJ.vehicalInControl == "Truck"){
 				truckHydraulicsbool = !truckHydraulicsbool;
 				// The truck's box collider is disabled while its hydraulics panel is on, and
-				// enabled again when the panel is turned off.
+				// enabled again when the panel is turned off or hidden by another vehicle's.
 				if(truckHydraulicsbool ==true){
 					TruckHydraulics.SetActive(true);
 					Truck.GetComponent<BoxCollider>().enabled = false;
@@ -514,8 +516,10 @@ public class GamePlayGUI : MonoBehaviour {
 			}
 
 			
-			// Reloads the current scene. Start then resets all in-memory state.
+			// Reloads the current scene with time running again. Start then resets all in-memory
+			// state.
 			if (GUI.Button(new Rect(Screen.width * 0.91f, Screen.height * 0.2f, Screen.width * 0.075f, Screen.height * 0.115f), "", GGUI.customStyles[20])){
+				Time.timeScale = 1f;
 				Application.LoadLevel(Application.loadedLevel);
 				
 			}

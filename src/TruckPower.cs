@@ -96,7 +96,7 @@ public class TruckPower : MonoBehaviour
 	void KeyBoardTorqueControl()
 	{
 		// for forward motion
-		if (currentSpeed > 0 && currentSpeed <= topSpeed)
+		if (currentSpeed >= 0 && currentSpeed <= topSpeed)
 		{
 			RR1.motorTorque = Input.GetAxis("Vertical") * maxTorque;
 			
@@ -184,12 +184,14 @@ public class TruckPower : MonoBehaviour
 	{
 		// Steering eases back to centre each frame unless a steer button keeps pushing it.
 		steerInput = Mathf.Lerp (steerInput, 0, Time.deltaTime * 20);
+		bool pedalHeld = false;
 		for(int i = 0; i < Input.touchCount; ++i) 
 		{
 			if (Input.GetTouch(i).phase != TouchPhase.Ended)
 			{
 				if(Race.HitTest(Input.GetTouch(i).position))
 				{
+					pedalHeld = true;
 					// With factor 80, deltaTime 1/60 gives t>1, clamped, so motorInput jumps to
 					// full almost at once.
 					motorInput = Mathf.Lerp (motorInput, 1, Time.deltaTime * 80);
@@ -199,8 +201,8 @@ public class TruckPower : MonoBehaviour
 			{
 				if(Race.HitTest(Input.GetTouch(i).position))
 				{
-					// Ending a touch on a pedal zeroes input; a finger sliding off keeps its last
-					// value.
+					// Ending a touch on a pedal zeroes input, and so does no finger on either
+					// pedal.
 					motorInput = 0;
 				}
 			}
@@ -208,6 +210,7 @@ public class TruckPower : MonoBehaviour
 			{
 				if(brake.HitTest(Input.GetTouch(i).position))
 				{
+					pedalHeld = true;
 					motorInput = Mathf.Lerp (motorInput, -1, Time.deltaTime * 80);
 				}
 			}
@@ -237,7 +240,7 @@ public class TruckPower : MonoBehaviour
 			{
 				if(DumperUp.HitTest(Input.GetTouch(i).position))
 				{
-					hydraulicSound.Play();
+					if(!hydraulicSound.isPlaying) hydraulicSound.Play();
 					DumperJoint.angularXMotion= ConfigurableJointMotion.Limited;
 					Vector3 t =DumperJoint.targetAngularVelocity;
 					// Lerp 0 to -1 at t = deltaTime*50, e.g. 1/60 gives t≈0.83, so x≈-0.21; at 50
@@ -261,7 +264,7 @@ public class TruckPower : MonoBehaviour
 			{
 				if(DumperDown.HitTest(Input.GetTouch(i).position))
 				{
-					hydraulicSound.Play();
+					if(!hydraulicSound.isPlaying) hydraulicSound.Play();
 					DumperJoint.angularXMotion= ConfigurableJointMotion.Limited;
 					Vector3 t =DumperJoint.targetAngularVelocity;
 					// At 1/60 s this gives x≈0.17, reaching 0.2 at 50 fps or lower.
@@ -279,8 +282,12 @@ public class TruckPower : MonoBehaviour
 				}
 			}
 		}
+		if (!pedalHeld)
+		{
+			motorInput = 0;
+		}
 		// for forward motion
-		if (currentSpeed > 0 && currentSpeed <= topSpeed)
+		if (currentSpeed >= 0 && currentSpeed <= topSpeed)
 		{
 			RR1.motorTorque = motorInput * maxTorque;			
 			RL1.motorTorque = motorInput * maxTorque;		

@@ -111,8 +111,10 @@ public class VehicalChang : MonoBehaviour
 					crane.GetComponent<Brake>().enabled = true;
 					truck.GetComponent<TruckPower>().enabled = false;
 					truck.GetComponent<Brake>().enabled = true;
-					// Cleared only here, so the cycle ends on the dozer and runs once per scene.
+					// Cleared only here, so the cycle ends on the dozer and runs once per scene; the
+					// button's count ends there too.
 					Onetime = false;
+					vehicalValue = 1;
 					
 				}
 			}

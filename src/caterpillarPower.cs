@@ -97,7 +97,7 @@ public class caterpillarPower : MonoBehaviour {
 	}
 	void KeyBoardTorqueControl () 
 	{
-		if (currentSpeed > 0 && currentSpeed <= topSpeed)
+		if (currentSpeed >= 0 && currentSpeed <= topSpeed)
 		{
 			RR.motorTorque = Input.GetAxis("Vertical") * maxTorque;
 			RL.motorTorque = Input.GetAxis("Vertical") * maxTorque;
@@ -148,6 +148,7 @@ public class caterpillarPower : MonoBehaviour {
 		// Decays toward 0 when no steer button is held. At 60 fps t≈0.33, so 1 becomes 0.67, then
 		// 0.44.
 		steerInput = Mathf.Lerp(steerInput,0,Time.deltaTime *20f );
+		bool pedalHeld = false;
 		
 		for(var i = 0;i<Input.touchCount;i++){
 			
@@ -155,6 +156,7 @@ public class caterpillarPower : MonoBehaviour {
 			if(Input.GetTouch(i).phase != TouchPhase.Ended){
 				
 				if(Race.HitTest(Input.GetTouch(i).position)){
+					pedalHeld = true;
 					// Mathf.Lerp clamps t to 1, so at 60 fps (t≈1.33) motorInput jumps straight to
 					// 1.
 					motorInput = Mathf.Lerp(motorInput,1,Time.deltaTime *80f );
@@ -164,7 +166,8 @@ public class caterpillarPower : MonoBehaviour {
 			if (Input.GetTouch(i).phase == TouchPhase.Ended) {
 				
 				if(Race.HitTest(Input.GetTouch(i).position)){
-					// Lifting the finger on the button stops drive at once, not gradually.
+					// Lifting the finger on the button, or off both pedals, stops drive at once,
+					// not gradually.
 					motorInput = 0;
 				}
 			}
@@ -172,6 +175,7 @@ public class caterpillarPower : MonoBehaviour {
 			if(Input.GetTouch(i).phase != TouchPhase.Ended){
 				
 				if(brake.HitTest(Input.GetTouch(i).position)){
+					pedalHeld = true;
 					motorInput = Mathf.Lerp(motorInput,-1,Time.deltaTime *80f );
 				}
 				
@@ -202,7 +206,7 @@ public class caterpillarPower : MonoBehaviour {
 			{
 				if(ArmUp.HitTest(Input.GetTouch(i).position))
 				{	
-					hydraulicSound.Play();
+					if(!hydraulicSound.isPlaying) hydraulicSound.Play();
 					ArmJoint.angularXMotion = ConfigurableJointMotion.Limited;
 					Vector3 tempPos = ArmJoint.targetAngularVelocity;
 					// t=deltaTime*50. At 60 fps t≈0.83, so x≈-0.25, and at 50 fps or slower t
@@ -230,7 +234,7 @@ public class caterpillarPower : MonoBehaviour {
 			{
 				if(ArmDown.HitTest(Input.GetTouch(i).position))
 				{
-					hydraulicSound.Play(); 
+					if(!hydraulicSound.isPlaying) hydraulicSound.Play();
 					ArmJoint.angularXMotion = ConfigurableJointMotion.Limited;
 					Vector3 tempPos = ArmJoint.targetAngularVelocity;
 					// Lowering is slower: at 60 fps x≈0.083, at most 0.1.
@@ -251,9 +255,12 @@ public class caterpillarPower : MonoBehaviour {
 				}
 			}
 		}
+		if(!pedalHeld){
+			motorInput = 0;
+		}
 		
 		
-		if (currentSpeed > 0 && currentSpeed <= topSpeed)
+		if (currentSpeed >= 0 && currentSpeed <= topSpeed)
 		{
 			RR.motorTorque = motorInput * maxTorque;
 			RL.motorTorque = motorInput * maxTorque;

@@ -17,8 +17,8 @@ public class disableAnimation : MonoBehaviour {
 	void Update () 
 	{
 		timer += Time.deltaTime;
-		// Counts scaled time, so a zero timeScale stalls it. Past 19 s the intro switch repeats
-		// every frame.
+		// Counts scaled time, so a zero timeScale stalls it. Past 19 s the intro switch runs once,
+		// and the script turns itself off so later pauses hold.
 		if(timer >19)
 			{
 				animation.SetActive(false);
@@ -26,6 +26,7 @@ public class disableAnimation : MonoBehaviour {
 				GUIObj.SetActive(true);
 				camerController1.SetActive(true);
 				Time.timeScale = 1;			
+				enabled = false;
 			}
 	}
 }

@@ -89,6 +89,7 @@ public class GamePlayTests : GameTest
 		Application.loadedLevel = 3;
 		Click (new Rect (0.91f, 0.2f, 0.075f, 0.115f));
 		Assert.Equal (3, Host.LevelAsked);
+		Assert.Equal (1, Time.timeScale);
 		Click (new Rect (0.91f, 0.025f, 0.075f, 0.115f));
 		Assert.Equal (1, Time.timeScale);
 		Host.Frame (0.02f);

@@ -92,6 +92,12 @@ public class TitleTests : GameTest
 		Assert.False (intro.animation.activeSelf);
 		Assert.True (intro.introCam.activeSelf && intro.GUIObj.activeSelf && intro.camerController1.activeSelf);
 		Assert.Equal (1, Time.timeScale);
+		// A job's completion pause holds under the intro's switch.
+		trashDetector end = Add<trashDetector> ();
+		Host.Frame (0.02f);
+		end.gameObject.SendMessage ("OnTriggerEnter", Tagged ("ExcavatorDirt"));
+		Run (0.1f);
+		Assert.Equal (0, Time.timeScale);
 	}
 
 	[Fact]

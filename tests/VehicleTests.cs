@@ -6,7 +6,7 @@ public class VehicleTests : GameTest
 	static caterpillarPower Dozer (bool keyboard)
 	{
 		caterpillarPower dozer = Add<caterpillarPower> ();
-		dozer.gameObject.AddComponent<Rigidbody> ().velocity = new Vector3 (1, 0, 0);
+		dozer.gameObject.AddComponent<Rigidbody> ();
 		dozer.Arm.gameObject.AddComponent<ConfigurableJoint> ();
 		dozer.KeyBoard = keyboard;
 		dozer.TouchButton = !keyboard;
@@ -20,7 +20,7 @@ public class VehicleTests : GameTest
 	internal static ExcavatorPower Excavator (bool keyboard)
 	{
 		ExcavatorPower digger = Add<ExcavatorPower> ();
-		digger.gameObject.AddComponent<Rigidbody> ().velocity = new Vector3 (1, 0, 0);
+		digger.gameObject.AddComponent<Rigidbody> ();
 		foreach (GameObject part in new[] { digger.Arm2, digger.Arm, digger.Hand })
 			part.AddComponent<ConfigurableJoint> ();
 		digger.KeyBoard = keyboard;
@@ -35,7 +35,7 @@ public class VehicleTests : GameTest
 	static TruckPower Truck (bool keyboard)
 	{
 		TruckPower truck = Add<TruckPower> ();
-		truck.gameObject.AddComponent<Rigidbody> ().velocity = new Vector3 (1, 0, 0);
+		truck.gameObject.AddComponent<Rigidbody> ();
 		truck.truck.gameObject.AddComponent<ConfigurableJoint> ();
 		truck.KeyBoard = keyboard;
 		truck.TouchButton = !keyboard;
@@ -87,6 +87,10 @@ public class VehicleTests : GameTest
 		Touch (dozer.Race);
 		Host.Frame (0.02f);
 		AssertDriven (100, 0, dozer.RR, dozer.RL, dozer.FR, dozer.FL);
+		// The finger slides off the pedal and lifts elsewhere.
+		Touch (dozer.left, TouchPhase.Ended);
+		Host.Frame (0.02f);
+		AssertDriven (0, 50, dozer.RR, dozer.RL, dozer.FR, dozer.FL);
 		Touch (dozer.left);
 		Host.Frame (0.02f);
 		Assert.Equal (-1.8f, dozer.transform.localEulerAngles.y, 3);
@@ -138,6 +142,9 @@ public class VehicleTests : GameTest
 		Touch (digger.Race);
 		Host.Frame (0.02f);
 		AssertDriven (100, 0, digger.RR, digger.RL, digger.FR, digger.FL);
+		Touch (digger.left, TouchPhase.Ended);
+		Host.Frame (0.02f);
+		AssertDriven (0, 50, digger.RR, digger.RL, digger.FR, digger.FL);
 		Touch (digger.Bodyleft);
 		Host.Frame (0.02f);
 		Assert.Equal (-1.8f, digger.transform.localEulerAngles.y, 3);
@@ -177,6 +184,9 @@ public class VehicleTests : GameTest
 		Touch (truck.brake);
 		Host.Frame (0.02f);
 		AssertDriven (-100, 0, wheels);
+		Touch (truck.left, TouchPhase.Ended);
+		Host.Frame (0.02f);
+		AssertDriven (0, 50, wheels);
 		Touch (truck.right);
 		Host.Frame (0.02f);
 		Assert.Equal (30, truck.FL.steerAngle, 3);
