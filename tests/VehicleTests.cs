@@ -54,6 +54,19 @@ public class VehicleTests : GameTest
 		}
 	}
 
+	/// <summary>
+	/// A finger on the pedal drives; one that slid off and lifts elsewhere leaves full brake.
+	/// </summary>
+	static void AssertPedalHeldOnly (GUITexture pedal, GUITexture elsewhere, float torque, params WheelCollider[] wheels)
+	{
+		Touch (pedal);
+		Host.Frame (0.02f);
+		AssertDriven (torque, 0, wheels);
+		Touch (elsewhere, TouchPhase.Ended);
+		Host.Frame (0.02f);
+		AssertDriven (0, 50, wheels);
+	}
+
 	static float Joint (Component part)
 	{
 		return part.GetComponent<ConfigurableJoint> ().targetAngularVelocity.x;
@@ -84,13 +97,7 @@ public class VehicleTests : GameTest
 		Host.Clear ();
 		dozer = Dozer (false);
 		Host.Frame (0.02f);
-		Touch (dozer.Race);
-		Host.Frame (0.02f);
-		AssertDriven (100, 0, dozer.RR, dozer.RL, dozer.FR, dozer.FL);
-		// The finger slides off the pedal and lifts elsewhere.
-		Touch (dozer.left, TouchPhase.Ended);
-		Host.Frame (0.02f);
-		AssertDriven (0, 50, dozer.RR, dozer.RL, dozer.FR, dozer.FL);
+		AssertPedalHeldOnly (dozer.Race, dozer.left, 100, dozer.RR, dozer.RL, dozer.FR, dozer.FL);
 		Touch (dozer.left);
 		Host.Frame (0.02f);
 		Assert.Equal (-1.8f, dozer.transform.localEulerAngles.y, 3);
@@ -139,12 +146,7 @@ public class VehicleTests : GameTest
 		Host.Clear ();
 		digger = Excavator (false);
 		Host.Frame (0.02f);
-		Touch (digger.Race);
-		Host.Frame (0.02f);
-		AssertDriven (100, 0, digger.RR, digger.RL, digger.FR, digger.FL);
-		Touch (digger.left, TouchPhase.Ended);
-		Host.Frame (0.02f);
-		AssertDriven (0, 50, digger.RR, digger.RL, digger.FR, digger.FL);
+		AssertPedalHeldOnly (digger.Race, digger.left, 100, digger.RR, digger.RL, digger.FR, digger.FL);
 		Touch (digger.Bodyleft);
 		Host.Frame (0.02f);
 		Assert.Equal (-1.8f, digger.transform.localEulerAngles.y, 3);
@@ -181,12 +183,7 @@ public class VehicleTests : GameTest
 		truck = Truck (false);
 		wheels = new[] { truck.RR1, truck.RL1, truck.RR2, truck.RL2, truck.FR, truck.FL };
 		Host.Frame (0.02f);
-		Touch (truck.brake);
-		Host.Frame (0.02f);
-		AssertDriven (-100, 0, wheels);
-		Touch (truck.left, TouchPhase.Ended);
-		Host.Frame (0.02f);
-		AssertDriven (0, 50, wheels);
+		AssertPedalHeldOnly (truck.brake, truck.left, -100, wheels);
 		Touch (truck.right);
 		Host.Frame (0.02f);
 		Assert.Equal (30, truck.FL.steerAngle, 3);
