@@ -235,21 +235,21 @@ public class ExcavatorPower : MonoBehaviour {
 					// does not restart it every frame.
 					if(!hydraulicSound.isPlaying) hydraulicSound.Play();
 					handJoint.angularXMotion=ConfigurableJointMotion.Limited;
-					Vector3 Data=handJoint.targetAngularVelocity;
+					Vector3 velocity=handJoint.targetAngularVelocity;
 					// The lerp starts from 0 instead of the current value, so the speed depends on
 					// frame time, e.g. 0.01 s gives 0.7 * -0.5 = -0.35.
-					Data.x=0.7f*Mathf.Lerp(0,-1,Time.deltaTime*50);
-					handJoint.targetAngularVelocity=Data;
+					velocity.x=0.7f*Mathf.Lerp(0,-1,Time.deltaTime*50);
+					handJoint.targetAngularVelocity=velocity;
 				}
 			}
 			if(Input.GetTouch(i).phase==TouchPhase.Ended)
 			{
 				if(shovelUp.HitTest(Input.GetTouch(i).position))
 				{
-					Vector3 Data=handJoint.targetAngularVelocity;
+					Vector3 velocity=handJoint.targetAngularVelocity;
 					// A small fixed velocity stays on the joint after release rather than zero.
-					Data.x=-0.03f;
-					handJoint.targetAngularVelocity=Data;
+					velocity.x=-0.03f;
+					handJoint.targetAngularVelocity=velocity;
 				}
 			}
 			//forShovekDown
@@ -260,9 +260,9 @@ public class ExcavatorPower : MonoBehaviour {
 					if(!hydraulicSound.isPlaying) hydraulicSound.Play();
 					Debug.Log("Robin");
 					handJoint.angularXMotion=ConfigurableJointMotion.Limited;
-					Vector3 Data=handJoint.targetAngularVelocity;
-					Data.x=0.7f*Mathf.Lerp(0,1,Time.deltaTime*50);
-					handJoint.targetAngularVelocity=Data;
+					Vector3 velocity=handJoint.targetAngularVelocity;
+					velocity.x=0.7f*Mathf.Lerp(0,1,Time.deltaTime*50);
+					handJoint.targetAngularVelocity=velocity;
 					// The flag is read from PlayerPrefs, so it has to be set elsewhere before a
 					// scoop can count.
 					if(PlayerPrefs.GetInt("HandInMud")==1)
@@ -280,9 +280,9 @@ public class ExcavatorPower : MonoBehaviour {
 			{
 				if(shovekDown.HitTest(Input.GetTouch(i).position))
 				{
-					Vector3 Data=handJoint.targetAngularVelocity;
-					Data.x=-0.03f;
-					handJoint.targetAngularVelocity=Data;
+					Vector3 velocity=handJoint.targetAngularVelocity;
+					velocity.x=-0.03f;
+					handJoint.targetAngularVelocity=velocity;
 					pickTimer=0;
 				}
 			}
@@ -300,20 +300,20 @@ public class ExcavatorPower : MonoBehaviour {
 					drive.mode=JointDriveMode.Velocity;
 					arm2Joint.angularXDrive=drive;
 					arm2Joint.angularXMotion=ConfigurableJointMotion.Limited;
-					Vector3 Data=arm2Joint.targetAngularVelocity;
-					Data.x=0.4f*Mathf.Lerp(0,-1,Time.deltaTime*50);
-					arm2Joint.targetAngularVelocity=Data;
+					Vector3 velocity=arm2Joint.targetAngularVelocity;
+					velocity.x=0.4f*Mathf.Lerp(0,-1,Time.deltaTime*50);
+					arm2Joint.targetAngularVelocity=velocity;
 				}
 			}
 			if(Input.GetTouch(i).phase==TouchPhase.Ended)
 			{
 				if(Arm2Up.HitTest(Input.GetTouch(i).position))
 				{
-					Vector3 Data=arm2Joint.targetAngularVelocity;
-					// Touch release holds arm2 at -0.0405, while the keyboard path at line 554
+					Vector3 velocity=arm2Joint.targetAngularVelocity;
+					// Touch release holds arm2 at -0.0405, while the keyboard path in ShovelControls
 					// uses -0.042.
-					Data.x=-0.0405f;
-					arm2Joint.targetAngularVelocity=Data;
+					velocity.x=-0.0405f;
+					arm2Joint.targetAngularVelocity=velocity;
 				}
 			}
 			//for Arm2Down
@@ -327,18 +327,18 @@ public class ExcavatorPower : MonoBehaviour {
 					drive.mode=JointDriveMode.Velocity;
 					arm2Joint.angularXDrive=drive;
 					arm2Joint.angularXMotion=ConfigurableJointMotion.Limited;
-					Vector3 Data=arm2Joint.targetAngularVelocity;
-					Data.x=0.4f*Mathf.Lerp(0,1,Time.deltaTime*50);
-					arm2Joint.targetAngularVelocity=Data;
+					Vector3 velocity=arm2Joint.targetAngularVelocity;
+					velocity.x=0.4f*Mathf.Lerp(0,1,Time.deltaTime*50);
+					arm2Joint.targetAngularVelocity=velocity;
 				}
 			}
 			if(Input.GetTouch(i).phase==TouchPhase.Ended)
 			{
 				if(Arm2Down.HitTest(Input.GetTouch(i).position))
 				{
-					Vector3 Data=arm2Joint.targetAngularVelocity;
-					Data.x=-0.0405f;
-					arm2Joint.targetAngularVelocity=Data;
+					Vector3 velocity=arm2Joint.targetAngularVelocity;
+					velocity.x=-0.0405f;
+					arm2Joint.targetAngularVelocity=velocity;
 				}
 			}
 			//for ArmUp
@@ -348,18 +348,18 @@ public class ExcavatorPower : MonoBehaviour {
 				{
 					if(!hydraulicSound.isPlaying) hydraulicSound.Play();
 					armJoint.angularXMotion=ConfigurableJointMotion.Limited;
-					Vector3 Data=armJoint.targetAngularVelocity;
-					Data.x=0.2f*Mathf.Lerp(0,-1,Time.deltaTime*50);
-					armJoint.targetAngularVelocity=Data;
+					Vector3 velocity=armJoint.targetAngularVelocity;
+					velocity.x=0.2f*Mathf.Lerp(0,-1,Time.deltaTime*50);
+					armJoint.targetAngularVelocity=velocity;
 				}
 			}
 			if(Input.GetTouch(i).phase==TouchPhase.Ended)
 			{
 				if(ArmUp.HitTest(Input.GetTouch(i).position))
 				{
-					Vector3 Data=armJoint.targetAngularVelocity;
-					Data.x=-0.0645f;
-					armJoint.targetAngularVelocity=Data;
+					Vector3 velocity=armJoint.targetAngularVelocity;
+					velocity.x=-0.0645f;
+					armJoint.targetAngularVelocity=velocity;
 				}
 			}
 			//for ArmDown
@@ -369,19 +369,19 @@ public class ExcavatorPower : MonoBehaviour {
 				{
 					if(!hydraulicSound.isPlaying) hydraulicSound.Play();
 					armJoint.angularXMotion=ConfigurableJointMotion.Limited;
-					Vector3 Data=armJoint.targetAngularVelocity;
+					Vector3 velocity=armJoint.targetAngularVelocity;
 					// Arm down is half as fast as arm up, 0.1 against 0.2.
-					Data.x=0.1f*Mathf.Lerp(0,1,Time.deltaTime*50);
-					armJoint.targetAngularVelocity=Data;
+					velocity.x=0.1f*Mathf.Lerp(0,1,Time.deltaTime*50);
+					armJoint.targetAngularVelocity=velocity;
 				}
 			}
 			if(Input.GetTouch(i).phase==TouchPhase.Ended)
 			{
 				if(ArmDown.HitTest(Input.GetTouch(i).position))
 				{
-					Vector3 Data=armJoint.targetAngularVelocity;
-					Data.x=-0.0645f;
-					armJoint.targetAngularVelocity=Data;
+					Vector3 velocity=armJoint.targetAngularVelocity;
+					velocity.x=-0.0645f;
+					armJoint.targetAngularVelocity=velocity;
 				}
 			}
 			//for Bodyleft
@@ -399,7 +399,7 @@ public class ExcavatorPower : MonoBehaviour {
 			{
 				if(Bodyright.HitTest(Input.GetTouch(i).position))
 				{
-					steerInput=Mathf.Lerp(steerInput,1,Time.deltaTime*80);;
+					steerInput=Mathf.Lerp(steerInput,1,Time.deltaTime*80);
 				}
 			}
 		}
@@ -498,16 +498,16 @@ public class ExcavatorPower : MonoBehaviour {
 		if(Input.GetKey(KeyCode.Y))
 		{
 			handJoint.angularXMotion=ConfigurableJointMotion.Limited;
-			Vector3 Data=handJoint.targetAngularVelocity;
-			Data.x=0.7f*Mathf.Lerp(0,-1,Time.deltaTime*50);
-			handJoint.targetAngularVelocity=Data;
+			Vector3 velocity=handJoint.targetAngularVelocity;
+			velocity.x=0.7f*Mathf.Lerp(0,-1,Time.deltaTime*50);
+			handJoint.targetAngularVelocity=velocity;
 		}
 		else if(Input.GetKey(KeyCode.H))
 		{
 			handJoint.angularXMotion=ConfigurableJointMotion.Limited;
-			Vector3 Data=handJoint.targetAngularVelocity;
-			Data.x=0.7f*Mathf.Lerp(0,1,Time.deltaTime*50);
-			handJoint.targetAngularVelocity=Data;
+			Vector3 velocity=handJoint.targetAngularVelocity;
+			velocity.x=0.7f*Mathf.Lerp(0,1,Time.deltaTime*50);
+			handJoint.targetAngularVelocity=velocity;
 			
 			//for faliure
 			if(PlayerPrefs.GetInt("HandInMud")==1)
@@ -521,9 +521,9 @@ public class ExcavatorPower : MonoBehaviour {
 		}
 		else
 		{
-			Vector3 Data=handJoint.targetAngularVelocity;
-			Data.x=-0.03f;
-			handJoint.targetAngularVelocity=Data;
+			Vector3 velocity=handJoint.targetAngularVelocity;
+			velocity.x=-0.03f;
+			handJoint.targetAngularVelocity=velocity;
 			// Letting go of H resets the scoop timer, so dirt counts only after one continuous
 			// press.
 			pickTimer=0;
@@ -537,9 +537,9 @@ public class ExcavatorPower : MonoBehaviour {
 			drive.mode=JointDriveMode.Velocity;
 			arm2Joint.angularXDrive=drive;
 			arm2Joint.angularXMotion=ConfigurableJointMotion.Limited;
-			Vector3 Data=arm2Joint.targetAngularVelocity;
-			Data.x=0.4f*Mathf.Lerp(0,-1,Time.deltaTime*50);
-			arm2Joint.targetAngularVelocity=Data;
+			Vector3 velocity=arm2Joint.targetAngularVelocity;
+			velocity.x=0.4f*Mathf.Lerp(0,-1,Time.deltaTime*50);
+			arm2Joint.targetAngularVelocity=velocity;
 		}
 		else if(Input.GetKey(KeyCode.J))
 		{
@@ -548,40 +548,40 @@ public class ExcavatorPower : MonoBehaviour {
 			drive.mode=JointDriveMode.Velocity;
 			arm2Joint.angularXDrive=drive;
 			arm2Joint.angularXMotion=ConfigurableJointMotion.Limited;
-			Vector3 Data=arm2Joint.targetAngularVelocity;
-			Data.x=0.4f*Mathf.Lerp(0,1,Time.deltaTime*50);
-			arm2Joint.targetAngularVelocity=Data;
+			Vector3 velocity=arm2Joint.targetAngularVelocity;
+			velocity.x=0.4f*Mathf.Lerp(0,1,Time.deltaTime*50);
+			arm2Joint.targetAngularVelocity=velocity;
 		}
 		
 		else
 		{
-			Vector3 Data=arm2Joint.targetAngularVelocity;
-			Data.x=-0.042f;
-			arm2Joint.targetAngularVelocity=Data;
+			Vector3 velocity=arm2Joint.targetAngularVelocity;
+			velocity.x=-0.042f;
+			arm2Joint.targetAngularVelocity=velocity;
 		}
 		
 		//for armupanddown
 		if(Input.GetKey(KeyCode.I))
 		{
 			armJoint.angularXMotion=ConfigurableJointMotion.Limited;
-			Vector3 Data=armJoint.targetAngularVelocity;
-			Data.x=0.2f*Mathf.Lerp(0,-1,Time.deltaTime*50);
-			armJoint.targetAngularVelocity=Data;
+			Vector3 velocity=armJoint.targetAngularVelocity;
+			velocity.x=0.2f*Mathf.Lerp(0,-1,Time.deltaTime*50);
+			armJoint.targetAngularVelocity=velocity;
 		}
 		else if(Input.GetKey(KeyCode.K))
 		{
 			armJoint.angularXMotion=ConfigurableJointMotion.Limited;
-			Vector3 Data=armJoint.targetAngularVelocity;
-			Data.x=0.1f*Mathf.Lerp(0,1,Time.deltaTime*50);
-			armJoint.targetAngularVelocity=Data;
+			Vector3 velocity=armJoint.targetAngularVelocity;
+			velocity.x=0.1f*Mathf.Lerp(0,1,Time.deltaTime*50);
+			armJoint.targetAngularVelocity=velocity;
 		}
 		else
 		{
-			Vector3 Data=armJoint.targetAngularVelocity;
+			Vector3 velocity=armJoint.targetAngularVelocity;
 			// With no key held the arm keeps a small drift value, which differs from the touch
 			// value -0.0645.
-			Data.x=-0.068f;
-			armJoint.targetAngularVelocity=Data;
+			velocity.x=-0.068f;
+			armJoint.targetAngularVelocity=velocity;
 		}
 	}
 }

@@ -208,11 +208,11 @@ public class caterpillarPower : MonoBehaviour {
 				{	
 					if(!hydraulicSound.isPlaying) hydraulicSound.Play();
 					ArmJoint.angularXMotion = ConfigurableJointMotion.Limited;
-					Vector3 tempPos = ArmJoint.targetAngularVelocity;
+					Vector3 velocity = ArmJoint.targetAngularVelocity;
 					// t=deltaTime*50. At 60 fps t≈0.83, so x≈-0.25, and at 50 fps or slower t
 					// clamps to 1, giving -0.3.
-					tempPos.x = 0.3f * Mathf.Lerp(0,-1,Time.deltaTime*50);
-					ArmJoint.targetAngularVelocity = tempPos;
+					velocity.x = 0.3f * Mathf.Lerp(0,-1,Time.deltaTime*50);
+					ArmJoint.targetAngularVelocity = velocity;
 					
 				}
 				
@@ -221,11 +221,11 @@ public class caterpillarPower : MonoBehaviour {
 			{
 				if(ArmUp.HitTest(Input.GetTouch(i).position))
 				{	
-					Vector3 tempPos = ArmJoint.targetAngularVelocity;
+					Vector3 velocity = ArmJoint.targetAngularVelocity;
 					// Held value on release. The keyboard path uses -0.226 for the same idle
 					// state.
-					tempPos.x = -0.2125f;
-					ArmJoint.targetAngularVelocity = tempPos;
+					velocity.x = -0.2125f;
+					ArmJoint.targetAngularVelocity = velocity;
 					
 				}
 			}
@@ -236,10 +236,10 @@ public class caterpillarPower : MonoBehaviour {
 				{
 					if(!hydraulicSound.isPlaying) hydraulicSound.Play();
 					ArmJoint.angularXMotion = ConfigurableJointMotion.Limited;
-					Vector3 tempPos = ArmJoint.targetAngularVelocity;
+					Vector3 velocity = ArmJoint.targetAngularVelocity;
 					// Lowering is slower: at 60 fps x≈0.083, at most 0.1.
-					tempPos.x = 0.1f * Mathf.Lerp(0,1,Time.deltaTime*50);
-					ArmJoint.targetAngularVelocity = tempPos;
+					velocity.x = 0.1f * Mathf.Lerp(0,1,Time.deltaTime*50);
+					ArmJoint.targetAngularVelocity = velocity;
 					
 				}
 				
@@ -248,9 +248,9 @@ public class caterpillarPower : MonoBehaviour {
 			{
 				if(ArmDown.HitTest(Input.GetTouch(i).position))
 				{	
-					Vector3 tempPos = ArmJoint.targetAngularVelocity;
-					tempPos.x = -0.2125f;
-					ArmJoint.targetAngularVelocity = tempPos;
+					Vector3 velocity = ArmJoint.targetAngularVelocity;
+					velocity.x = -0.2125f;
+					ArmJoint.targetAngularVelocity = velocity;
 					
 				}
 			}
@@ -315,22 +315,22 @@ public class caterpillarPower : MonoBehaviour {
 		if(Input.GetKey(KeyCode.Y))
 		{
 			ArmJoint.angularXMotion = ConfigurableJointMotion.Limited;
-			Vector3 tempPos = ArmJoint.targetAngularVelocity;
-			tempPos.x = 0.3f * Mathf.Lerp(0,-1,Time.deltaTime*50);
-			ArmJoint.targetAngularVelocity = tempPos;
+			Vector3 velocity = ArmJoint.targetAngularVelocity;
+			velocity.x = 0.3f * Mathf.Lerp(0,-1,Time.deltaTime*50);
+			ArmJoint.targetAngularVelocity = velocity;
 		} 
 		else if(Input.GetKey(KeyCode.H))
 		{
 			ArmJoint.angularXMotion = ConfigurableJointMotion.Limited;
-			Vector3 tempPos = ArmJoint.targetAngularVelocity;
-			tempPos.x = 0.1f * Mathf.Lerp(0,1,Time.deltaTime*50);
-			ArmJoint.targetAngularVelocity = tempPos;
+			Vector3 velocity = ArmJoint.targetAngularVelocity;
+			velocity.x = 0.1f * Mathf.Lerp(0,1,Time.deltaTime*50);
+			ArmJoint.targetAngularVelocity = velocity;
 		}
 		else
 		{
-			Vector3 tempPos = ArmJoint.targetAngularVelocity;
-			tempPos.x = -0.226f;
-			ArmJoint.targetAngularVelocity = tempPos;
+			Vector3 velocity = ArmJoint.targetAngularVelocity;
+			velocity.x = -0.226f;
+			ArmJoint.targetAngularVelocity = velocity;
 			
 		}
 		
