@@ -3,7 +3,7 @@ using UnityEngine;
 public class GAmeNAme : MonoBehaviour {
 
 	public Texture gameNAME;
-	private float width;
+	private float titleX;
 
 	public AudioSource musics;
 
@@ -15,7 +15,7 @@ public class GAmeNAme : MonoBehaviour {
 
 		PlayerPrefs.SetInt ("NameOFF", 0);
 
-		width = 2f;
+		titleX = 2f;
 	}
 	
 	// Update is called once per frame
@@ -24,14 +24,14 @@ public class GAmeNAme : MonoBehaviour {
 
 		// From 2, falling 0.25 per second, the title slides left for about 8 seconds and stops at
 		// -0.01 of screen width.
-		if (width > -0.01f) 
+		if (titleX > -0.01f) 
 		{
-			width -= Time.deltaTime * 0.25f;
+			titleX -= Time.deltaTime * 0.25f;
 		}
 
-		if (width < -0.01f)
+		if (titleX < -0.01f)
 		{
-			width = -0.01f;
+			titleX = -0.01f;
 		}
 	}
 
@@ -39,7 +39,7 @@ public class GAmeNAme : MonoBehaviour {
 	{
 		if (PlayerPrefs.GetInt ("NameOFF") == 0) 
 		{
-			GUI.DrawTexture (new Rect (Screen.width * width, Screen.height * 0.06f, Screen.width * 1f, Screen.height * 0.9f), gameNAME);
+			GUI.DrawTexture (new Rect (Screen.width * titleX, Screen.height * 0.06f, Screen.width * 1f, Screen.height * 0.9f), gameNAME);
 		
 		}
 	}

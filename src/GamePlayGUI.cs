@@ -64,7 +64,7 @@ public class GamePlayGUI : MonoBehaviour {
 	/// Horizontal position of the job card, as a fraction of Screen.width. 2 is off-screen to the
 	/// right, -2 is off-screen to the left, and 0.325 is the resting spot.
 	/// </summary>
-	float width;
+	float cardX;
 	/// <summary>
 	/// Slide direction for the job card: true means it comes in from the right, false from the
 	/// left.
@@ -140,7 +140,7 @@ public class GamePlayGUI : MonoBehaviour {
 		levelnumber = 1;
 		
 		ifRight = true;
-		width = 2f;
+		cardX = 2f;
 
 		levelSelection = false;
 	fourthinstructionBool = false;
@@ -169,18 +169,18 @@ public class GamePlayGUI : MonoBehaviour {
 		//mission buttons slide in
 		if (missionSelection == true){
 			if(ifRight){
-			if(width>0.325f){
-				width =width- 0.25f;
-				if(width<0.325f){
-					width = 0.325f;
+			if(cardX>0.325f){
+				cardX =cardX- 0.25f;
+				if(cardX<0.325f){
+					cardX = 0.325f;
 				}
 			}
 		}
 		else if (!ifRight){
-			if(width<0.325f){
-				width +=0.25f;
-				if(width>0.325){
-					width = 0.325f;
+			if(cardX<0.325f){
+				cardX +=0.25f;
+				if(cardX>0.325f){
+					cardX = 0.325f;
 				}
 			}
 		}
@@ -509,7 +509,7 @@ public class GamePlayGUI : MonoBehaviour {
 				
 				levelSelection = false;
 				
-				width = 2f;
+				cardX = 2f;
 				ifRight = true;
 				
 				
@@ -557,7 +557,7 @@ public class GamePlayGUI : MonoBehaviour {
 				if(levelnumber!=1){
 					if (GUI.Button(new Rect(Screen.width * 0.2f, Screen.height * 0.45f, Screen.width * 0.08f, Screen.height*0.11f), "", GGUI.customStyles[13])){
 						
-						width = -2f;
+						cardX = -2f;
 						ifRight = false;
 						levelnumber--;
 						if(levelnumber < 1){
@@ -571,7 +571,7 @@ public class GamePlayGUI : MonoBehaviour {
 					if (GUI.Button(new Rect(Screen.width *0.7f, Screen.height * 0.45f, Screen.width * 0.08f, Screen.height*0.11f), "", GGUI.customStyles[14])){
 						
 						ifRight = true;
-						width = 2f;
+						cardX = 2f;
 						levelnumber++;
 						if(levelnumber > 5){
 							
@@ -588,7 +588,7 @@ public class GamePlayGUI : MonoBehaviour {
 				// job's objects, raises its briefing flag and resets the card slide for the next
 				// visit.
 				if(levelnumber == 1){
-					if (GUI.Button(new Rect(Screen.width * width, Screen.height * 0.38f, Screen.width * 0.33f, Screen.height*0.25f), "", GGUI.customStyles[8])){
+					if (GUI.Button(new Rect(Screen.width * cardX, Screen.height * 0.38f, Screen.width * 0.33f, Screen.height*0.25f), "", GGUI.customStyles[8])){
 						
 						Time.timeScale = 1f;
 						ShowHomeScreen = false;
@@ -600,7 +600,7 @@ public class GamePlayGUI : MonoBehaviour {
 						
 						levelSelection = false;
 						
-						width = 2f;
+						cardX = 2f;
 						ifRight = true;
 					}
 				}
@@ -613,13 +613,13 @@ public class GamePlayGUI : MonoBehaviour {
 					// locked button does nothing. A value other than 0 or 1 shows no button at
 					// all.
 					if(PlayerPrefs.GetInt("FMC")==0){
-						if (GUI.Button(new Rect(Screen.width * width, Screen.height * 0.38f, Screen.width * 0.33f, Screen.height*0.25f), "", GGUI.customStyles[16])){
+						if (GUI.Button(new Rect(Screen.width * cardX, Screen.height * 0.38f, Screen.width * 0.33f, Screen.height*0.25f), "", GGUI.customStyles[16])){
 						}
 					}
 					
 					if(PlayerPrefs.GetInt("FMC")==1){
 						
-						if (GUI.Button(new Rect(Screen.width * width, Screen.height * 0.38f, Screen.width * 0.33f, Screen.height*0.25f), "", GGUI.customStyles[9])){
+						if (GUI.Button(new Rect(Screen.width * cardX, Screen.height * 0.38f, Screen.width * 0.33f, Screen.height*0.25f), "", GGUI.customStyles[9])){
 							Time.timeScale = 1f;
 							ShowHomeScreen = false;
 							missionSelection = false;
@@ -634,7 +634,7 @@ public class GamePlayGUI : MonoBehaviour {
 							
 							levelSelection = false;
 							
-							width = 2f;
+							cardX = 2f;
 							ifRight = true;
 						}
 					}
@@ -647,13 +647,13 @@ public class GamePlayGUI : MonoBehaviour {
 				if(levelnumber == 3){
 					
 					if(PlayerPrefs.GetInt("SMC")==0){
-						if (GUI.Button(new Rect(Screen.width * width, Screen.height * 0.38f, Screen.width * 0.33f, Screen.height*0.25f), "", GGUI.customStyles[17])){
+						if (GUI.Button(new Rect(Screen.width * cardX, Screen.height * 0.38f, Screen.width * 0.33f, Screen.height*0.25f), "", GGUI.customStyles[17])){
 						}
 					}
 					
 					if(PlayerPrefs.GetInt("SMC")==1){
 						
-						if (GUI.Button(new Rect(Screen.width * width, Screen.height * 0.38f, Screen.width * 0.33f, Screen.height*0.25f), "", GGUI.customStyles[10])){
+						if (GUI.Button(new Rect(Screen.width * cardX, Screen.height * 0.38f, Screen.width * 0.33f, Screen.height*0.25f), "", GGUI.customStyles[10])){
 							Time.timeScale = 1f;
 							ShowHomeScreen = false;
 							missionSelection = false;
@@ -664,7 +664,7 @@ public class GamePlayGUI : MonoBehaviour {
 							
 							levelSelection = false;
 							
-							width = 2f;
+							cardX = 2f;
 							ifRight = true;
 						}
 					}
@@ -678,14 +678,14 @@ public class GamePlayGUI : MonoBehaviour {
 					
 					
 					if(PlayerPrefs.GetInt("TMC")==0){
-						if (GUI.Button(new Rect(Screen.width * width, Screen.height * 0.38f, Screen.width * 0.33f, Screen.height*0.25f), "", GGUI.customStyles[18])){
+						if (GUI.Button(new Rect(Screen.width * cardX, Screen.height * 0.38f, Screen.width * 0.33f, Screen.height*0.25f), "", GGUI.customStyles[18])){
 						}
 					}
 					
 					if(PlayerPrefs.GetInt("TMC")==1){
 						
 						
-						if (GUI.Button(new Rect(Screen.width * width, Screen.height * 0.38f, Screen.width * 0.33f, Screen.height*0.25f), "", GGUI.customStyles[11])){
+						if (GUI.Button(new Rect(Screen.width * cardX, Screen.height * 0.38f, Screen.width * 0.33f, Screen.height*0.25f), "", GGUI.customStyles[11])){
 							Time.timeScale = 1f;
 							ShowHomeScreen = false;
 							missionSelection = false;
@@ -696,7 +696,7 @@ public class GamePlayGUI : MonoBehaviour {
 							
 							levelSelection = false;
 							
-							width = 2f;
+							cardX = 2f;
 							ifRight = true;
 						}
 					}
@@ -709,13 +709,13 @@ public class GamePlayGUI : MonoBehaviour {
 				if(levelnumber == 5){
 					
 					if(PlayerPrefs.GetInt("FOMC")==0){
-						if (GUI.Button(new Rect(Screen.width * width, Screen.height * 0.38f, Screen.width * 0.33f, Screen.height*0.25f), "", GGUI.customStyles[19])){
+						if (GUI.Button(new Rect(Screen.width * cardX, Screen.height * 0.38f, Screen.width * 0.33f, Screen.height*0.25f), "", GGUI.customStyles[19])){
 						}
 					}
 					
 					if(PlayerPrefs.GetInt("FOMC")==1){
 						
-						if (GUI.Button(new Rect(Screen.width * width, Screen.height * 0.38f, Screen.width * 0.33f, Screen.height*0.25f), "", GGUI.customStyles[12])){
+						if (GUI.Button(new Rect(Screen.width * cardX, Screen.height * 0.38f, Screen.width * 0.33f, Screen.height*0.25f), "", GGUI.customStyles[12])){
 							Time.timeScale = 1f;
 							ShowHomeScreen = false;
 							missionSelection = false;
@@ -728,7 +728,7 @@ public class GamePlayGUI : MonoBehaviour {
 							
 							levelSelection = false;
 							
-							width = 2f;
+							cardX = 2f;
 							ifRight = true;
 						}
 					}
