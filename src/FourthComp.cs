@@ -3,13 +3,13 @@ using UnityEngine;
 public class FourthComp : MonoBehaviour
 {
 	public GameObject dirtSize;
-	private bool oneone;
+	private bool waitingForPick;
 
 	public GameObject handDirt;
 
 	void Start ()
 	{
-		oneone = true;
+		waitingForPick = true;
 
 		PlayerPrefs.SetInt ("HandInMud", 0);
 	}
@@ -17,9 +17,9 @@ public class FourthComp : MonoBehaviour
 	void Update ()
 	{
 
-		// oneone makes the dirt grow to scale 4 and show only once, the first frame PickDirt reads
-		// 1.
-		if (oneone && PlayerPrefs.GetInt ("PickDirt") == 1) 
+		// waitingForPick makes the dirt grow to scale 4 and show only once, the first frame
+		// PickDirt reads 1.
+		if (waitingForPick && PlayerPrefs.GetInt ("PickDirt") == 1) 
 		{
 			Vector3 size = dirtSize.transform.localScale;
 
@@ -30,7 +30,7 @@ public class FourthComp : MonoBehaviour
 
 			handDirt.SetActive (true);
 
-			oneone = false;
+			waitingForPick = false;
 		}
 	
 	}

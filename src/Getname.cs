@@ -19,7 +19,7 @@ public class Getname : MonoBehaviour
 	{
 		music.Play();
 		isloading = false;
-		ContBtn.onClick.AddListener (Mymethod);
+		ContBtn.onClick.AddListener (ContinuePressed);
 		// GetInt returns 0 when the key was never set, so a first visit stays on this screen.
 		nameEnteredValue = PlayerPrefs.GetInt("NameEntered");
 		if(nameEnteredValue == 1)
@@ -32,7 +32,7 @@ void Update ()
 {
 
 }
-void Mymethod()     
+void ContinuePressed()     
 {     
 	turbo.Play();
 userName = getName.GetComponent<Text>().text;

@@ -11,7 +11,7 @@ public class TapTC : MonoBehaviour
 	private float timer;
 	private float timer2;
 	
-   private bool OF;
+   private bool tapShown;
 	
 	private int fingerCount;
 	public Texture2D loading;
@@ -25,7 +25,7 @@ public class TapTC : MonoBehaviour
 		sound.Play();
 		PlayerPrefs.SetInt("gonow",0);
 		PlayerPrefs.Save();
-		OF = true;
+		tapShown = true;
 		isloading = false;
 		// Zero position and scale make the GUITexture draw purely from pixelInset in screen
 		// pixels.
@@ -45,26 +45,26 @@ void Update ()
 		// Toggles the prompt every half second; the timer resets on each toggle.
 		if(timer>0.5f)
 		{
-			if(OF)
+			if(tapShown)
 			{
 				tapObj.SetActive(false);
-				OF = false;
+				tapShown = false;
 				timer = 0;
 			}
-			else if(!OF)
+			else if(!tapShown)
 			{
 				tapObj.SetActive(true);
-				OF = true;
+				tapShown = true;
 				timer = 0;
 			}
 		}
 		
-		foreach(Touch t1 in Input.touches) 
+		foreach(Touch touch in Input.touches) 
 		{
 			
 			// Any touch not ended or canceled counts, including ones that began on an earlier
 			// frame.
-			if(t1.phase != TouchPhase.Ended && t1.phase != TouchPhase.Canceled)
+			if(touch.phase != TouchPhase.Ended && touch.phase != TouchPhase.Canceled)
 			{
 				effect.Play();
 				fingerCount++;

@@ -7,13 +7,13 @@ using UnityEngine;
 public class ThirdMissionComp : MonoBehaviour 
 {
 	public GameObject dirtSize;
-	private bool oneone;
+	private bool waitingForPick;
 	public GameObject handDirt;
 	// Use this for initialization
 	void Start ()
 	{
 		// Both keys reset here so state from an earlier run cannot carry over.
-		oneone = true;
+		waitingForPick = true;
 		PlayerPrefs.SetInt ("HandInMud", 0);
 		PlayerPrefs.SetInt ("PickDirt",0);
 	}
@@ -21,8 +21,8 @@ public class ThirdMissionComp : MonoBehaviour
 	// Update is called once per frame
 	void Update ()
 	{
-		// oneone makes the resize and hand-dirt activation happen only once per scene.
-		if (oneone) {
+		// waitingForPick makes the resize and hand-dirt activation happen only once per scene.
+		if (waitingForPick) {
 			if (PlayerPrefs.GetInt ("PickDirt") == 1) {
 				Vector3 dirt = dirtSize.transform.localScale;
 				dirt.x = 15;
@@ -30,7 +30,7 @@ public class ThirdMissionComp : MonoBehaviour
 				dirt.z = 15;
 				dirtSize.transform.localScale = dirt;
 				handDirt.SetActive(true);
-				oneone = false;
+				waitingForPick = false;
 			}
 		}
 	}

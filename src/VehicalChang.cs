@@ -22,7 +22,7 @@ public class VehicalChang : MonoBehaviour
 	public string vehicalInControl;
 	int vehicalValue = 1;
 	bool Onetime;
-	float vehicalValue2 = 1;
+	float cycleTimer = 1;
 	void Start()
 	{
 		// Cleared so the timed cycle in Update waits until another script sets "SwitchCar" to 1.
@@ -39,13 +39,13 @@ public class VehicalChang : MonoBehaviour
 	
 	void Update()
 	{
-		// vehicalValue2 starts at 1, so the dozer takes over after 1 s, the crane after 2 s, the
+		// cycleTimer starts at 1, so the dozer takes over after 1 s, the crane after 2 s, the
 		// truck after 3 s and the dozer again after 4 s. Later blocks run after earlier ones in
 		// the same frame and win.
 		if(PlayerPrefs.GetInt("SwitchCar") == 1 && Onetime)
 			{
-				vehicalValue2 += Time.deltaTime;
-				if(vehicalValue2 > 2)
+				cycleTimer += Time.deltaTime;
+				if(cycleTimer > 2)
 				{
 					vehicalInControl = "Cater";
 					caterCamera.SetActive(true);
@@ -62,7 +62,7 @@ public class VehicalChang : MonoBehaviour
 					truck.GetComponent<Brake>().enabled = true;
 					
 				}
-				if(vehicalValue2 > 3)
+				if(cycleTimer > 3)
 				{
 					vehicalInControl = "Crane";
 					caterCamera.SetActive(false);
@@ -79,7 +79,7 @@ public class VehicalChang : MonoBehaviour
 					truck.GetComponent<Brake>().enabled = true;
 					
 				}
-				if(vehicalValue2 > 4)
+				if(cycleTimer > 4)
 				{
 					vehicalInControl = "Truck";
 					caterCamera.SetActive(false);
@@ -96,7 +96,7 @@ public class VehicalChang : MonoBehaviour
 					crane.GetComponent<Brake>().enabled = true;
 					
 				}
-				if(vehicalValue2 > 5)
+				if(cycleTimer > 5)
 				{
 					vehicalInControl = "Cater";
 					caterCamera.SetActive(true);

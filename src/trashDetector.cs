@@ -18,7 +18,7 @@ public class trashDetector : MonoBehaviour {
 	
 	bool showAdd;
 	bool jobCom;
-	bool onetimegl;
+	bool pausePending;
 	public GUISkin GGUI;
 	public Texture bg;
 	public Texture character;
@@ -28,7 +28,7 @@ public class trashDetector : MonoBehaviour {
 	{
 		showAdd = true;
 		count = 0;
-		onetimegl = true;
+		pausePending = true;
 	}
 
 	void Update () 
@@ -38,11 +38,11 @@ public class trashDetector : MonoBehaviour {
 		if(count >= 1)
 		{
 			jobCom = true;
-			// onetimegl keeps the pause from being reapplied after the button resumes time.
-			if(onetimegl)
+			// pausePending keeps the pause from being reapplied after the button resumes time.
+			if(pausePending)
 				{
 					Time.timeScale = 0;
-					onetimegl = false;
+					pausePending = false;
 				}
 		}
 	}
