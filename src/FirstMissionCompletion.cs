@@ -16,13 +16,9 @@ public class FirstMissionCompletion : MonoBehaviour
 	public GameObject stone;
 	public GameObject firstMission;
 
-	private bool showAdd;
-
 	void Start ()
 	{
 	
-		showAdd = true;
-
 	}
 
 	void Update ()
@@ -95,14 +91,7 @@ public class FirstMissionCompletion : MonoBehaviour
 				// Progress and the GameOver flag are kept in PlayerPrefs for other scripts to
 				// read.
 				PlayerPrefs.SetInt ("FMC", 1);
-				showAdd = true;
-
-
-				if (showAdd)
-				{
-					PlayerPrefs.SetInt ("GameOver", 1);
-					showAdd = false;
-				}
+				PlayerPrefs.SetInt ("GameOver", 1);
 			}
 		}
 

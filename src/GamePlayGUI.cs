@@ -46,7 +46,6 @@ public class GamePlayGUI : MonoBehaviour {
 	private bool  fourthinstructionBool = false;
 	private bool fifthinstructionBool = false;
 
-	private bool showADD = false;
 	//object
 	public GameObject powerButtons;
 
@@ -124,7 +123,6 @@ public class GamePlayGUI : MonoBehaviour {
 	 void  Start (){
 	
 
-		showADD = false;
 
 		
 		missionSelection = false;
@@ -481,12 +479,7 @@ public class GamePlayGUI : MonoBehaviour {
 			// Home button. This sets the "Pause" pref to 1 and opens the home screen. The pref is
 			// written without Save.
 			if (GUI.Button(new Rect(Screen.width * 0.9f, Screen.height * 0.265f, Screen.width * 0.09f, Screen.height * 0.115f), "", GGUI.customStyles[2])){
-				showADD = true;
-				if(showADD){
-					PlayerPrefs.SetInt("Pause", 1);
-					showADD = false;
-					
-				}
+				PlayerPrefs.SetInt("Pause", 1);
 				ShowHomeScreen = true;
 				hidevehicalbutton = true;
 				

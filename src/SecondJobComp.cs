@@ -14,7 +14,6 @@ public class SecondJobComp : MonoBehaviour
 
 	public GameObject stone;
 	public  GameObject Mission;
-	private bool showAdd;
 	public GameObject truckDirt1,truckDirt2;
 
 	/// <summary>
@@ -25,7 +24,6 @@ public class SecondJobComp : MonoBehaviour
 	
 	void Start () 
 	{
-		showAdd = true;
 	}
 	
 	void Update ()
@@ -76,12 +74,7 @@ public class SecondJobComp : MonoBehaviour
 				PlayerPrefs.SetInt ("SMC", 1);
 				truckDirt1.SetActive(false);
 				truckDirt2.SetActive(false);
-				showAdd = true;
-			if(showAdd)
-			{
 				PlayerPrefs.SetInt("GameOver",1);
-				showAdd=false;
-			}
 			}
 		}
 	}

@@ -16,7 +16,6 @@ public class trashDetector : MonoBehaviour {
 	
 	public GUIStyle welcomeInstructions;
 	
-	bool showAdd;
 	bool jobCom;
 	bool pausePending;
 	public GUISkin GGUI;
@@ -26,7 +25,6 @@ public class trashDetector : MonoBehaviour {
 	public GameObject firstMission;
 	void Start () 
 	{
-		showAdd = true;
 		count = 0;
 		pausePending = true;
 	}
@@ -79,12 +77,7 @@ public class trashDetector : MonoBehaviour {
 				firstMission.SetActive(false);
 				jobCom = false;
 				PlayerPrefs.SetInt("TMC",1);
-				showAdd = true;
-				if(showAdd)
-				{
-					PlayerPrefs.SetInt("GameOver",1);
-					showAdd = false;
-				}
+				PlayerPrefs.SetInt("GameOver",1);
 			}
 		}
 	}
