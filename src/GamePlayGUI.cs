@@ -123,7 +123,6 @@ public class GamePlayGUI : MonoBehaviour {
 	 void  Start (){
 	
 
-
 		
 		missionSelection = false;
 		
